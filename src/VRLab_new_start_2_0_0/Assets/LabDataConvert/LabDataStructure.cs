@@ -579,6 +579,39 @@ namespace LabDataConvert
         public string content = "";
         public string image = "";
     }
+    /// <summary>
+    /// 步骤数据列表
+    /// </summary>
+    public class StepsDataModel
+    {
+        public List<StepData> list = new List<StepData>();
+        /// <summary>
+        /// 由旧的实验步骤条目生成步骤，每行一步：首个文本为标题，其余文本为内容，首张图片为图片
+        /// </summary>
+        /// <param name="data">实验步骤条目</param>
+        public void SetOldData(LabParticleIntroduceData data)
+        {
+            list.Clear();
+            foreach (List<LabContentData> row in data.ContentDataList)
+            {
+                StepData stepData = new StepData();
+                List<string> texts = new List<string>();
+                foreach (LabContentData item in row)
+                {
+                    if (item.type == ContentType.Text)
+                        texts.Add(item.ContentText);
+                    else if (item.type == ContentType.Image && stepData.image == "")
+                        stepData.image = item.ContentText;
+                }
+                if (texts.Count > 0)
+                {
+                    stepData.title = texts[0];
+                    stepData.content = string.Join("\n", texts.GetRange(1, texts.Count - 1));
+                }
+                list.Add(stepData);
+            }
+        }
+    }
     public struct TransformInfo
     {
         public float PositionX;

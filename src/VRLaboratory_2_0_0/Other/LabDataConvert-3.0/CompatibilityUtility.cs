@@ -76,10 +76,10 @@ namespace LabDataConvert
             }
             string[] modelSplit = labModelVersion.Split('.');
             float subModelVersion = float.MaxValue;
-            float.TryParse(modelSplit[1],out subModelVersion);
+            float.TryParse(modelSplit[0],out subModelVersion);
             string[] fileSplit = labFileVersion.Split('.');
             float subFileVersion = float.MinValue;
-            float.TryParse(fileSplit[1], out subFileVersion);
+            float.TryParse(fileSplit[0], out subFileVersion);
             if (subModelVersion == subFileVersion)
             {
                 return true;

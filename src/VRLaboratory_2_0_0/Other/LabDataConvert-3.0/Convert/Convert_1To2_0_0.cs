@@ -3,6 +3,7 @@ using LitJson;
 using System;
 using System.Collections.Generic;
 using LabDataConvert;
+using TransformInfo = LabModel_2_0_0.TransformInfo;
 
 public static class Convert_1To2_0_0
 {
@@ -62,9 +63,24 @@ public static class Convert_1To2_0_0
             if (sysSetting.ContainsKey("PZLJSD")) settingModel.dynamicsSetting.playerZhongLiJiaSuDu = sysSetting["PZLJSD"].AsBool;
             if (sysSetting.ContainsKey("YDGJ")) settingModel.dynamicsSetting.yunDongGuiJi = sysSetting["YDGJ"].AsBool;
             if (sysSetting.ContainsKey("ZLJSD")) settingModel.dynamicsSetting.zhongLiJiaSuDu = (float)sysSetting["ZLJSD"].AsFloat;
-            if (sysSetting.ContainsKey("TrajactoryData")) settingModel.dynamicsSetting.trajactoryData = JsonMapper.ToObject<TrajactoryData>(sysSetting["TrajactoryData"].ToJson());
+            if (sysSetting.ContainsKey("TrajactoryData"))
+            {
+                JsonData tra = sysSetting["TrajactoryData"];
+                settingModel.dynamicsSetting.trajactoryData.type = tra["TraType"].AsInt;
+                settingModel.dynamicsSetting.trajactoryData.stepTime = tra["TraSpeed"].AsFloat;
+                settingModel.dynamicsSetting.trajactoryData.colorType = tra["TraColorType"].AsInt;
+                settingModel.dynamicsSetting.trajactoryData.patternType = tra["PatternType"].AsInt;
+            }
 
-            if (sysSetting.ContainsKey("RunningStateData")) settingModel.timeControlSetting.stateData = JsonMapper.ToObject<RunningStateData>(sysSetting["RunningStateData"].ToJson());
+            if (sysSetting.ContainsKey("RunningStateData"))
+            {
+                JsonData run = sysSetting["RunningStateData"];
+                settingModel.timeControlSetting.stateData.state = run["State"].AsInt;
+                settingModel.timeControlSetting.stateData.speed = run["Speed"].AsFloat;
+                settingModel.timeControlSetting.stateData.point.x = run["Point"]["x"].AsFloat;
+                settingModel.timeControlSetting.stateData.point.y = run["Point"]["y"].AsFloat;
+                settingModel.timeControlSetting.stateData.point.z = run["Point"]["z"].AsFloat;
+            }
 
             if (sysSetting.ContainsKey("XSWD")) settingModel.chemistrySettingData.XianShiWenDu = sysSetting["XSWD"].AsBool;
             if (sysSetting.ContainsKey("PXSWD")) settingModel.chemistrySettingData.PlayerXianShiWenDu = sysSetting["PXSWD"].AsBool;
