@@ -83,6 +83,17 @@ namespace LitJson
             return members != null && members.ContainsKey(key);
         }
         /// <summary>
+        /// 添加数组元素
+        /// </summary>
+        public void Add(JsonData data)
+        {
+            if (list == null)
+            {
+                list = new List<JsonData>();
+            }
+            list.Add(data);
+        }
+        /// <summary>
         /// 值的文本，如 "True"、"5.5"
         /// </summary>
         public override string ToString()

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 using LabDataConvert;
 using LabModel_2_0_0;
 using LitJson;
@@ -65,7 +66,30 @@ public class ConvertTests
     }
 
     [Fact]
-    public void ConvertsLabWithoutSettingsOrEquipment()
+    public void ConvertsModelBackTo1xAndAgainToTheSameModel()
+    {
+        LabModel model = ConvertSample();
+        JsonData labData = (JsonData)CompatibilityUtility.ConvertData("1.0.0", "2.0.0", model);
+        Assert.Equal("1.0.0", (string)labData["version"]);
+        LabModel again = (LabModel)CompatibilityUtility.ConvertData("2.0.0", "1.0.0", JsonMapper.ToObject(labData.ToJson()));
+        JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
+        Assert.Equal(JsonSerializer.Serialize(model, options), JsonSerializer.Serialize(again, options));
+    }
+
+    [Fact]
+    public void MovedObjectsShowIn1xLabUnderTheirTransformKey()
+    {
+        LabModel model = ConvertSample();
+        List<EquipObjectData> objects = model.labScenes[0].equipObjectModel.listEquipObjectData;
+        objects[0].equipData.transformInfo.posX = 6;
+        objects[1].equipData.transformInfo.posY = 4;
+        JsonData labObjects = ((JsonData)CompatibilityUtility.ConvertData("1.0.0", "2.0.0", model))["LabScenes"][0]["LabObjects"];
+        Assert.Equal(6f, labObjects[0]["transformInfo"]["PositionX"].AsFloat);
+        Assert.Equal(4f, labObjects[1]["TransformInfo"]["PositionY"].AsFloat);
+    }
+
+    [Fact]
+    public void ConvertsLabWithoutSettingsOrEquipmentBothWays()
     {
         JsonData lab = JsonMapper.ToObject("{\"version\":\"1.0.0\",\"LabScenes\":[{\"ID\":3,\"LabObjects\":[{\"ObjName\":\"未知\"}]}]}");
         LabModel model = (LabModel)CompatibilityUtility.ConvertData("2.0.0", "1.0.0", lab);
@@ -74,7 +98,10 @@ public class ConvertTests
         string guid = Assert.Single(scene.equipObjectModel.listEquipObjectData).equipData.GUID;
         Assert.False(string.IsNullOrEmpty(guid));
         Assert.Empty(scene.equipmentTemplateModel.listEquipTemplateData);
-        Assert.NotNull(CompatibilityUtility.ConvertData("1.0.0", "2.0.0", model));
+
+        JsonData sceneData = ((JsonData)CompatibilityUtility.ConvertData("1.0.0", "2.0.0", model))["LabScenes"][0];
+        Assert.Equal(3, (int)sceneData["ID"]);
+        Assert.Equal(guid, (string)sceneData["LabObjects"][0]["GUID"]);
     }
 
     [Fact]
