@@ -17,7 +17,7 @@ public static class Convert_1To2_0_0
 
         newModel.version = "2.0.0";
 
-        //SaveLabScene的CurrentSceneID ===> LabModle_2_0_0.currentSceneID
+        //SaveLabScene的CurrentSceneID ===> LabModel_2_0_0.currentSceneID
         if (oldData.ContainsKey("CurrentSceneID"))
         {
             newModel.currentSceneID = (int)oldData["CurrentSceneID"];
@@ -105,9 +105,9 @@ public static class Convert_1To2_0_0
             if (oldLabScenes.IsArray && oldLabScenes.Count > 0)
             {
                 List<SceneModel> newLabScenes = new List<SceneModel>();
-                int sceneCouont = oldLabScenes.Count;
+                int sceneCount = oldLabScenes.Count;
                 //型一轮循环，对每一个event解析出对象
-                for (int i = 0; i < sceneCouont; i++)
+                for (int i = 0; i < sceneCount; i++)
                 {
                     JsonData oldSceneData = oldLabScenes[i];
                     SceneModel newSceneModel = new SceneModel();
@@ -283,24 +283,24 @@ public static class Convert_1To2_0_0
                         newSceneModel.teachInfoModel = infoModel;
                     }
 
-                    // StepsDate
+                    // StepsData
                     if (model.Contains("实验步骤"))
                     {
-                        var oldStepsDate = new LabDataConvert.StepsDataModel();
-                        oldStepsDate.SetOldData(model.GetEntry("实验步骤"));
-                        var newStepsDate = new LabModel_2_0_0.StepsDataModel();
+                        var oldStepsData = new LabDataConvert.StepsDataModel();
+                        oldStepsData.SetOldData(model.GetEntry("实验步骤"));
+                        var newStepsData = new LabModel_2_0_0.StepsDataModel();
                         var list = new List<LabModel_2_0_0.StepData>();
-                        for (int n = 0; n < oldStepsDate.list.Count; n++)
+                        for (int n = 0; n < oldStepsData.list.Count; n++)
                         {
                             var stepData = new LabModel_2_0_0.StepData();
-                            var data = oldStepsDate.list[n];
+                            var data = oldStepsData.list[n];
                             stepData.title = data.title;
                             stepData.image = data.image;
                             stepData.content = data.content;
                             list.Add(stepData);
                         }
-                        newStepsDate.listStepData = list;
-                        newSceneModel.stepsDataModel = newStepsDate;
+                        newStepsData.listStepData = list;
+                        newSceneModel.stepsDataModel = newStepsData;
                     }
 
 
@@ -341,7 +341,7 @@ public static class Convert_1To2_0_0
                     }
                     newLabScenes.Add(newSceneModel);
                 }
-                for (int i = 0; i < sceneCouont; i++)
+                for (int i = 0; i < sceneCount; i++)
                 {
                     JsonData oldSceneData = oldLabScenes[i];
                     SceneModel newSceneModel = newLabScenes[i];
@@ -394,7 +394,7 @@ public static class Convert_1To2_0_0
                     }
                 }
 
-                for (int i = 0; i < sceneCouont; i++)
+                for (int i = 0; i < sceneCount; i++)
                 {
                     JsonData oldSceneData = oldLabScenes[i];
                     SceneModel newSceneModel = newLabScenes[i];

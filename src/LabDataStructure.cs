@@ -522,14 +522,14 @@ namespace LabDataConvert
                     temp.Add(data.Title, data);
                 }
                 //手动调整载入的顺序
-                List<string> temp2 = new List<string>()
+                List<string> titleOrder = new List<string>()
                             {
                             "实验目的",
                             "实验原理",
                             "实验误差",
                             "注意事项",
                             };
-                foreach (string title in temp2)
+                foreach (string title in titleOrder)
                 {
                     foreach (KeyValuePair<string, LabParticleIntroduceData> pair in temp)
                     {
