@@ -27,9 +27,7 @@ namespace LabDataConvert
                         case "2":
                             if (t is LabModel)
                             {
-                                LabModel model = t as LabModel;
-                                JsonData jsonData = Convert_2_0_0To1.Convert(model);
-                                return jsonData;
+                                return Convert_2_0_0To1.Convert(t as LabModel);
                             }
                             break;
                         default:
@@ -45,10 +43,7 @@ namespace LabDataConvert
                         default:
                             if (t is JsonData)
                             {
-                                LabModel newData = new LabModel();
-                                JsonData jsonData = t as JsonData;
-                                newData = Convert_1To2_0_0.Convert(jsonData);
-                                return newData;
+                                return Convert_1To2_0_0.Convert(t as JsonData);
                             }
                             break;
                     }

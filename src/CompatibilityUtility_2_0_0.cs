@@ -56,8 +56,7 @@ namespace LabDataConvert
                 }
                 parent.equipData.groupData.delStrategy = delStrategy;
                 parent.equipData.groupData.groupID = groupID;
-                EquipData eqD = child.equipData;
-                parent.equipData.groupData.listSlaveItem.Add(eqD);
+                parent.equipData.groupData.listSlaveItem.Add(child.equipData);
             }
         }
         /// <summary>
@@ -77,8 +76,7 @@ namespace LabDataConvert
                 }
                 parent.equipData.groupData.delStrategy = delStrategy;
                 parent.equipData.groupData.groupID = groupID;
-                EquipData eqD = child.equipData;
-                parent.equipData.groupData.listSlaveItem.Add(eqD);
+                parent.equipData.groupData.listSlaveItem.Add(child.equipData);
             }
         }
     }

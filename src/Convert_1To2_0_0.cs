@@ -32,7 +32,7 @@ public static class Convert_1To2_0_0
             if (sysSetting.ContainsKey("MKXZ")) settingModel.commonSetting.moKuai = sysSetting["MKXZ"].AsString;
             if (sysSetting.ContainsKey("QDYX")) settingModel.commonSetting.qiDongYinXiao = sysSetting["QDYX"].AsBool;
             if (sysSetting.ContainsKey("SJKZ")) settingModel.commonSetting.shiJianKongZhi = sysSetting["SJKZ"].AsBool;
-            if (sysSetting.ContainsKey("SZDX")) settingModel.commonSetting.suoFangBiLi = (float)sysSetting["SZDX"].AsFloat;
+            if (sysSetting.ContainsKey("SZDX")) settingModel.commonSetting.suoFangBiLi = sysSetting["SZDX"].AsFloat;
             if (sysSetting.ContainsKey("XSDS")) settingModel.commonSetting.xianShiDuShu = sysSetting["XSDS"].AsBool;
             if (sysSetting.ContainsKey("XSSH")) settingModel.commonSetting.xianShiSunHuai = sysSetting["XSSH"].AsBool;
             if (sysSetting.ContainsKey("XSXH")) settingModel.commonSetting.xianShiXuHao = sysSetting["XSXH"].AsBool;
@@ -62,7 +62,7 @@ public static class Convert_1To2_0_0
             if (sysSetting.ContainsKey("PYDGJ")) settingModel.dynamicsSetting.playerYunDongGuiJi = sysSetting["PYDGJ"].AsBool;
             if (sysSetting.ContainsKey("PZLJSD")) settingModel.dynamicsSetting.playerZhongLiJiaSuDu = sysSetting["PZLJSD"].AsBool;
             if (sysSetting.ContainsKey("YDGJ")) settingModel.dynamicsSetting.yunDongGuiJi = sysSetting["YDGJ"].AsBool;
-            if (sysSetting.ContainsKey("ZLJSD")) settingModel.dynamicsSetting.zhongLiJiaSuDu = (float)sysSetting["ZLJSD"].AsFloat;
+            if (sysSetting.ContainsKey("ZLJSD")) settingModel.dynamicsSetting.zhongLiJiaSuDu = sysSetting["ZLJSD"].AsFloat;
             if (sysSetting.ContainsKey("TrajactoryData"))
             {
                 JsonData tra = sysSetting["TrajactoryData"];
@@ -120,11 +120,9 @@ public static class Convert_1To2_0_0
                         newSceneModel.ID = (int)oldSceneData["ID"];
                     }
                     //解析InduceData
-                    string inducString = "InduceData";
-                    if (oldSceneData.ContainsKey(inducString))
+                    if (oldSceneData.ContainsKey("InduceData"))
                     {
-                        var json = oldSceneData[inducString];
-                        newSceneModel.induceData = json.ToJson();
+                        newSceneModel.induceData = oldSceneData["InduceData"].ToJson();
                     }
                     //解析LabObjects
                     if (oldSceneData.ContainsKey("LabObjects"))
@@ -163,8 +161,7 @@ public static class Convert_1To2_0_0
                                         itemData.numberText = oldEquipObj.NumberText;
                                         itemData.classAndABName = oldEquipObj.ClassAndABName;
                                         CommonJsonData commonJData = new CommonJsonData();
-                                        JsonData jsonLua = new JsonData();
-                                        oldLabObject["LuaData"] = jsonLua;
+                                        oldLabObject["LuaData"] = new JsonData();
                                         commonJData.jsonData = oldLabObject.ToJson();
                                         itemData.commonJsonData = commonJData;
                                         equipData.itemData = itemData;
@@ -396,9 +393,7 @@ public static class Convert_1To2_0_0
 
                 for (int i = 0; i < sceneCount; i++)
                 {
-                    JsonData oldSceneData = oldLabScenes[i];
                     SceneModel newSceneModel = newLabScenes[i];
-                    List<EquipTemplateData> newDataList = new List<EquipTemplateData>();
                     foreach (var eqTempData in newSceneModel.equipmentTemplateModel.listEquipTemplateData)
                     {
                         if (eqTempData.numCount == 0)

@@ -59,10 +59,10 @@ public static class Convert_2_0_0To1
         //轨迹数据在dynamicsSetting内
         var tra = settingModel.dynamicsSetting.trajactoryData;
         settingData["TrajactoryData"] = new JsonData();
-        settingData["TrajactoryData"]["TraType"] = (int)tra.type;
-        settingData["TrajactoryData"]["TraSpeed"] = (double)tra.stepTime;
-        settingData["TrajactoryData"]["TraColorType"] = (int)tra.colorType;
-        settingData["TrajactoryData"]["PatternType"] = (int)tra.patternType;
+        settingData["TrajactoryData"]["TraType"] = tra.type;
+        settingData["TrajactoryData"]["TraSpeed"] = tra.stepTime;
+        settingData["TrajactoryData"]["TraColorType"] = tra.colorType;
+        settingData["TrajactoryData"]["PatternType"] = tra.patternType;
 
         var run = settingModel.timeControlSetting.stateData;
         settingData["RunningStateData"] = new JsonData();

@@ -89,7 +89,7 @@ namespace LabDataConvert
                                 if (indexEnd > indexBegin)
                                 {
                                     labeltext = labeltext.Substring(indexEnd + 1);
-                                    LabObjectPara["NumberName"] = (JsonData)labeltext;
+                                    LabObjectPara["NumberName"] = labeltext;
                                 }
                             }
                         }
@@ -517,8 +517,7 @@ namespace LabDataConvert
                 Dictionary<string, LabParticleIntroduceData> temp = new Dictionary<string, LabParticleIntroduceData>();
                 for (int i = 0; i < introduceData.Count; i++)
                 {
-                    LabParticleIntroduceData data = new LabParticleIntroduceData();
-                    data = JsonMapper.ToObject<LabParticleIntroduceData>(introduceData[i].ToJson());
+                    LabParticleIntroduceData data = JsonMapper.ToObject<LabParticleIntroduceData>(introduceData[i].ToJson());
                     temp.Add(data.Title, data);
                 }
                 //手动调整载入的顺序
